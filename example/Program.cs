@@ -2,6 +2,7 @@
 // a scene would hold, attaches the real scripts and sends them their messages in Unity's order.
 using System;
 using UnityEngine;
+using ZALDATO;
 
 Screen.width = 1920;
 Screen.height = 1080;
@@ -33,6 +34,17 @@ global.SendMessage("Start");
 Console.WriteLine("High score " + GlobalScript.iHighScore + "; engine " + GlobalScript.iEngineLevel + ", suspension " + GlobalScript.iSuspensionLevel + ", tires " + GlobalScript.iTiresLevel + "; completed levels " + GlobalScript.iPerformedLevels);
 Application.internetReachability = NetworkReachability.ReachableViaLocalAreaNetwork;
 Console.WriteLine("Internet connection: " + GlobalScript.CheckInternetConnection());
+
+Console.WriteLine("== Ads bridge (each Android call is printed)");
+GameObject ads = new GameObject("GalriTraUtils");
+GalriTraUtils utils = ads.AddComponent<GalriTraUtils>();
+ads.SendMessage("OnEnable");
+ads.SendMessage("Start");
+utils.ShowBanner();
+utils.CallShowRewardedVideo();
+// The native side calls the handler back by name.
+ads.SendMessage("OnVideoRewarded");
+Console.WriteLine("GlobalScript.bLookedRewardedAd: " + GlobalScript.bLookedRewardedAd);
 
 Console.WriteLine("== Disabler");
 GameObject sign = new GameObject("Sign");
