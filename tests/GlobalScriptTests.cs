@@ -24,17 +24,22 @@ public class GlobalScriptTests : SceneTest
         Assert.Equal(0.003f, GlobalScript.fVehicleDurability);
     }
 
-    [Fact]
-    public void SavedProgressLoadsBack()
+    private static void SaveProgress(int highScore, int engine, int suspension, int tires)
     {
-        GlobalScript.iHighScore = 4250;
-        GlobalScript.iEngineLevel = 5;
-        GlobalScript.iSuspensionLevel = 3;
-        GlobalScript.iTiresLevel = 7;
+        GlobalScript.iHighScore = highScore;
+        GlobalScript.iEngineLevel = engine;
+        GlobalScript.iSuspensionLevel = suspension;
+        GlobalScript.iTiresLevel = tires;
         GlobalScript.SaveHighScore();
         GlobalScript.SaveEngineLevel();
         GlobalScript.SaveSuspensionLevel();
         GlobalScript.SaveTiresLevel();
+    }
+
+    [Fact]
+    public void SavedProgressLoadsBack()
+    {
+        SaveProgress(4250, 5, 3, 7);
         Launch();
         Assert.Equal(new[] { 4250, 5, 3, 7 }, new[] { GlobalScript.iHighScore, GlobalScript.iEngineLevel, GlobalScript.iSuspensionLevel, GlobalScript.iTiresLevel });
         Assert.Equal(0.015f, GlobalScript.fVehicleDurability);
@@ -43,13 +48,7 @@ public class GlobalScriptTests : SceneTest
     [Fact]
     public void ValueThatFailsAnyCheckResetsToOne()
     {
-        GlobalScript.iEngineLevel = 5;
-        GlobalScript.iSuspensionLevel = 3;
-        GlobalScript.iTiresLevel = 7;
-        GlobalScript.SaveHighScore();
-        GlobalScript.SaveEngineLevel();
-        GlobalScript.SaveSuspensionLevel();
-        GlobalScript.SaveTiresLevel();
+        SaveProgress(0, 5, 3, 7);
         PlayerPrefs.SetInt("iHighScore", 99999);
         PlayerPrefs.SetInt("iSuspensionLevel200", 601);
         PlayerPrefs.SetInt("iTiresLevel300", 0);
