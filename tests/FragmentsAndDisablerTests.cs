@@ -12,7 +12,7 @@ public class FragmentsAndDisablerTests : SceneTest
         Assert.False(renderer.enabled);
     }
 
-    private static GameObject Hit(float speed, string tag)
+    private static void Hit(float speed, string tag)
     {
         GameObject rock = WithScript<Fragments_old>("Rock");
         rock.transform.position = new Vector3(5f, 2f, 3f);
@@ -24,7 +24,6 @@ public class FragmentsAndDisablerTests : SceneTest
         GameObject car = new GameObject("Car");
         car.tag = tag;
         rock.SendMessage("OnCollisionEnter2D", new Collision2D { relativeVelocity = new Vector2(0f, speed), gameObject = car });
-        return rock;
     }
 
     private static Rigidbody2D[] Fragments()
