@@ -23,22 +23,22 @@ public GameObject[] iFragments;
                     // Each clone lands within ±2 on x and ±1 on y of the original, at the same z.
                     GameObject clone = Instantiate(iFragments[i], new Vector3(gameObject.transform.position.x + Random.Range(-2f, 2f), gameObject.transform.position.y + Random.Range(-1f, 1f), gameObject.transform.position.z), randomRotation) as GameObject;
                     // Every fragment prefab needs a Rigidbody2D.
-                    clone.GetComponent<Rigidbody2D>().AddForce(new Vector2(Random.Range(-5f, 5f), Random.Range(-5f, 5f)), ForceMode2D.Impulse);
-                    // A relativeVelocity of (10, 0) sets the velocity to (-2, 0).
+                    // A relativeVelocity of (10, 0) sets the velocity to (-2, 0); the random impulse then scatters it.
                     clone.GetComponent<Rigidbody2D>().velocity = collision.relativeVelocity * -0.2f;
+                    clone.GetComponent<Rigidbody2D>().AddForce(new Vector2(Random.Range(-5f, 5f), Random.Range(-5f, 5f)), ForceMode2D.Impulse);
 
                     randomRotation = Quaternion.Euler(0, 0, Random.Range(0f, 360f));
                     clone = Instantiate(iFragments[i], new Vector3(gameObject.transform.position.x + Random.Range(-2f, 2f), gameObject.transform.position.y + Random.Range(-1f, 1f), gameObject.transform.position.z), randomRotation) as GameObject;
-                    clone.GetComponent<Rigidbody2D>().AddForce(new Vector2(Random.Range(-5f, 5f), Random.Range(-5f, 5f)), ForceMode2D.Impulse);
                     clone.GetComponent<Rigidbody2D>().velocity = collision.relativeVelocity * -0.2f;
+                    clone.GetComponent<Rigidbody2D>().AddForce(new Vector2(Random.Range(-5f, 5f), Random.Range(-5f, 5f)), ForceMode2D.Impulse);
                     randomRotation = Quaternion.Euler(0, 0, Random.Range(0f, 360f));
                     clone = Instantiate(iFragments[i], new Vector3(gameObject.transform.position.x + Random.Range(-2f, 2f), gameObject.transform.position.y + Random.Range(-1f, 1f), gameObject.transform.position.z), randomRotation) as GameObject;
-                    clone.GetComponent<Rigidbody2D>().AddForce(new Vector2(Random.Range(-5f, 5f), Random.Range(-5f, 5f)), ForceMode2D.Impulse);
                     clone.GetComponent<Rigidbody2D>().velocity = collision.relativeVelocity * -0.2f;
+                    clone.GetComponent<Rigidbody2D>().AddForce(new Vector2(Random.Range(-5f, 5f), Random.Range(-5f, 5f)), ForceMode2D.Impulse);
                     randomRotation = Quaternion.Euler(0, 0, Random.Range(0f, 360f));
                     clone = Instantiate(iFragments[i], new Vector3(gameObject.transform.position.x + Random.Range(-2f, 2f), gameObject.transform.position.y + Random.Range(-1f, 1f), gameObject.transform.position.z), randomRotation) as GameObject;
-                    clone.GetComponent<Rigidbody2D>().AddForce(new Vector2(Random.Range(-5f, 5f), Random.Range(-5f, 5f)), ForceMode2D.Impulse);
                     clone.GetComponent<Rigidbody2D>().velocity = collision.relativeVelocity * -0.2f;
+                    clone.GetComponent<Rigidbody2D>().AddForce(new Vector2(Random.Range(-5f, 5f), Random.Range(-5f, 5f)), ForceMode2D.Impulse);
                 }
                 print(collision.relativeVelocity.magnitude);
                 // The clones are separate objects, so they stay active after this.

@@ -41,13 +41,15 @@ public class FragmentsAndDisablerTests : SceneTest
         Assert.Equal(8, fragments.Length);
         foreach (Rigidbody2D fragment in fragments)
         {
-            Assert.Equal(0f, fragment.velocity.x);
-            Assert.Equal(18.5f * -0.2f, fragment.velocity.y);
+            // The hit sets (0, -3.7); an impulse of up to 5 on each axis, at mass 1, scatters it.
+            Assert.InRange(fragment.velocity.x, -5f, 5f);
+            Assert.InRange(fragment.velocity.y, 18.5f * -0.2f - 5f, 18.5f * -0.2f + 5f);
             Vector3 position = fragment.transform.position;
             Assert.InRange(position.x, 3f, 7f);
             Assert.InRange(position.y, 1f, 3f);
             Assert.Equal(3f, position.z);
         }
+        Assert.Contains(fragments, fragment => fragment.velocity.x != fragments[0].velocity.x);
         Assert.Null(GameObject.Find("Rock"));
     }
 
