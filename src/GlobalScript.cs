@@ -45,7 +45,7 @@ public class GlobalScript : MonoBehaviour
 
 	public const int QUALITY_MODE_4 = 4;
 
-	public static int iQualityMode = 1;
+	public static int iQualityMode = GlobalScript.QUALITY_MODE_1;
 
 	public static bool bFirstChange = true;
 
