@@ -158,7 +158,7 @@ public class GlobalScript : MonoBehaviour
 	private void Awake()
 	{
 		// Aspect ratio relative to 1.6 (16:10). For 1920x1080, 1.7778 / 1.6 = 1.1111.
-		GlobalScript.screenRatio = (float)Screen.width / (float)Screen.height / 1.6f;
+		GlobalScript.screenRatio = (float)Screen.width / Screen.height / 1.6f;
 		// The raw ratio is pulled back toward 1 so wide or narrow screens scale only mildly. The
 		// lower side is damped less than the upper.
 		if (GlobalScript.screenRatio > 1f)
@@ -321,7 +321,7 @@ public class GlobalScript : MonoBehaviour
 		// Durability is the sum of the three upgrade levels divided by 1000. With all levels at 1,
 		// this gives 3 / 1000 = 0.003, the field's initial value. It must run after all three
 		// levels are loaded and checked.
-		GlobalScript.fVehicleDurability = (float)(GlobalScript.iEngineLevel + GlobalScript.iSuspensionLevel + GlobalScript.iTiresLevel) / 1000f;
+		GlobalScript.fVehicleDurability = (GlobalScript.iEngineLevel + GlobalScript.iSuspensionLevel + GlobalScript.iTiresLevel) / 1000f;
 		MonoBehaviour.print("fVehicleDurability: " + GlobalScript.fVehicleDurability);
 	}
 
@@ -337,11 +337,11 @@ public class GlobalScript : MonoBehaviour
 		// Level_05_checkmark.
 		for (int i = 1; i < 10; i++)
 		{
-			GlobalScript.LoadPerformedLevel("Level_0" + global::System.Convert.ToString(i) + "_checkmark");
+			GlobalScript.LoadPerformedLevel("Level_0" + Convert.ToString(i) + "_checkmark");
 		}
 		for (int i = 10; i < 100; i++)
 		{
-			GlobalScript.LoadPerformedLevel("Level_" + global::System.Convert.ToString(i) + "_checkmark");
+			GlobalScript.LoadPerformedLevel("Level_" + Convert.ToString(i) + "_checkmark");
 		}
 	}
 
