@@ -35,9 +35,8 @@ public class LoadingScript : MonoBehaviour
 		}
 		else
 		{
-			// -1 is SleepTimeout.NeverSleep, which keeps the screen on while the app waits for a
-			// tap.
-			Screen.sleepTimeout = -1;
+			// NeverSleep keeps the screen on while the app waits for a tap.
+			Screen.sleepTimeout = SleepTimeout.NeverSleep;
 			this.iLoadingGrass.gameObject.GetComponent<Renderer>().enabled = false;
 			this.iLoadingGrassEU.gameObject.GetComponent<Renderer>().enabled = true;
 			this.iButton_Forward.gameObject.GetComponent<Renderer>().enabled = true;
