@@ -85,8 +85,7 @@ public class LoadingScript : MonoBehaviour
 				this.iRaycastHit = default(RaycastHit);
 				if (Physics.Raycast(this.iRay, out this.iRaycastHit))
 				{
-					GameObject gameObject = this.iRaycastHit.transform.gameObject;
-					if (gameObject == this.iLoadingGrassEU)
+					if (this.iRaycastHit.transform.gameObject == this.iLoadingGrassEU)
 					{
 						Application.LoadLevel(1);
 					}
